@@ -1,0 +1,40 @@
+// Plays the engine's part: one GameObject with both scripts, Start, then a frame for each line typed.
+using System;
+using UnityEngine;
+using UnitySampleAssets.CrossPlatformInput;
+
+public class Program
+{
+    public static void Main(string[] args)
+    {
+        GameObject game = new GameObject("AdsController");
+        AdsController ads = game.AddComponent<AdsController>();
+        game.AddComponent<CharacterInputController>();
+        ads.admobInterstitialID = args.Length > 0 ? args[0] : "";
+        ads.UnityAdsID = args.Length > 1 ? args[1] : "";
+        game.SendMessage("Start");
+
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Split(' ');
+            float axis;
+            if (words.Length == 1)
+            {
+                game.SendMessage(words[0]);
+            }
+            else if (float.TryParse(words[1], out axis))
+            {
+                Input.axes[words[0]] = axis;
+                CrossPlatformInputManager.SetAxis(words[0], axis);
+            }
+            else
+            {
+                PlayerPrefs.SetString(words[0], words[1]);
+            }
+            game.SendMessage("Update");
+            Console.WriteLine("AdTurn {0}, Reward {1}, inputX {2}, inputY {3}, lastInputX {4}, lastInputY {5}", ads.AdTurn(), PlayerPrefs.GetString("Reward"),
+                CharacterInputController.inputX, CharacterInputController.inputY, CharacterInputController.lastInputX, CharacterInputController.lastInputY);
+        }
+    }
+}

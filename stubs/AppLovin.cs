@@ -1,0 +1,53 @@
+// Stand-in for the AppLovin SDK: an interstitial loads at once unless NO_FILL names AppLovin;
+// its events reach onAppLovinEventReceived of the listener object.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static class AppLovin
+{
+    static string listener;
+    static bool preloaded;
+
+    static bool Fills()
+    {
+        return !(Environment.GetEnvironmentVariable("NO_FILL") ?? "").Split(',').Contains("AppLovin");
+    }
+
+    static void Send(string ev)
+    {
+        GameObject.Find(listener).SendMessage("onAppLovinEventReceived", ev);
+    }
+
+    public static void InitializeSdk()
+    {
+    }
+
+    public static void SetUnityAdListener(string gameObjectName)
+    {
+        listener = gameObjectName;
+    }
+
+    public static void PreloadInterstitial()
+    {
+        preloaded = Fills();
+        Send(preloaded ? "LOADEDINTER" : "LOADINTERFAILED");
+    }
+
+    public static bool HasPreloadedInterstitial()
+    {
+        return preloaded;
+    }
+
+    // Shown, then hidden by the player.
+    public static void ShowInterstitial()
+    {
+        if (preloaded || Fills())
+        {
+            preloaded = false;
+            Console.WriteLine("AppLovin interstitial shown");
+            Send("DISPLAYEDINTER");
+            Send("HIDDENINTER");
+        }
+    }
+}

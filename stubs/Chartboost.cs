@@ -1,0 +1,40 @@
+// Stand-in for the Chartboost SDK: an interstitial caches at once unless NO_FILL names Chartboost.
+using System;
+using System.Linq;
+
+namespace ChartboostSDK
+{
+    public class CBLocation
+    {
+        public static readonly CBLocation Default = new CBLocation();
+    }
+
+    public static class Chartboost
+    {
+        static bool cached;
+        public static event Action<CBLocation> didDisplayInterstitial;
+
+        public static void cacheInterstitial(CBLocation location)
+        {
+            if (!(Environment.GetEnvironmentVariable("NO_FILL") ?? "").Split(',').Contains("Chartboost"))
+            {
+                cached = true;
+            }
+        }
+
+        public static bool hasInterstitial(CBLocation location)
+        {
+            return cached;
+        }
+
+        public static void showInterstitial(CBLocation location)
+        {
+            if (cached)
+            {
+                cached = false;
+                Console.WriteLine("Chartboost interstitial shown");
+                didDisplayInterstitial?.Invoke(location);
+            }
+        }
+    }
+}

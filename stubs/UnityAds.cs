@@ -1,0 +1,32 @@
+// Stand-in for Unity Ads: initializes for any game id but an empty one; a video plays to its end at once.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult
+    {
+        Finished
+    }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback;
+    }
+
+    public static class Advertisement
+    {
+        public static bool isInitialized;
+        public static readonly bool isSupported = true;
+
+        public static void Initialize(string gameId, bool testMode)
+        {
+            isInitialized = !string.IsNullOrEmpty(gameId);
+        }
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            Console.WriteLine("Unity Ads video " + placementId + " shown");
+            options.resultCallback(ShowResult.Finished);
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using ChartboostSDK;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnitySampleAssets.CrossPlatformInput;
+using Xunit;
+
+public class GameTests
+{
+    readonly StringWriter output = new StringWriter();
+
+    public GameTests()
+    {
+        // The SDKs are static: use up what an earlier test left loaded.
+        Environment.SetEnvironmentVariable("NO_FILL", "Chartboost,AppLovin");
+        Chartboost.showInterstitial(CBLocation.Default);
+        AppLovin.ShowInterstitial();
+        Advertisement.isInitialized = false;
+        File.Delete("PlayerPrefs.txt");
+        Console.SetOut(output);
+    }
+
+    static GameObject Launch()
+    {
+        GameObject game = new GameObject("AdsController");
+        AdsController ads = game.AddComponent<AdsController>();
+        ads.admobInterstitialID = "ca-app-pub-test/1";
+        ads.UnityAdsID = "1234567";
+        game.SendMessage("Start");
+        return game;
+    }
+
+    string[] Shown()
+    {
+        return output.ToString().Split('\n').Where(line => line.EndsWith("shown")).ToArray();
+    }
+
+    [Fact]
+    public void AdmobInterstitialComesAtTurnThree()
+    {
+        GameObject game = Launch();
+        for (int turn = 1; turn <= 3; turn++)
+        {
+            game.SendMessage("StartAds");
+            game.SendMessage("ShowInterstitial");
+            Assert.Equal(turn / 3, Shown().Length);
+        }
+        Assert.Equal("AdMob interstitial shown", Shown()[0]);
+        Assert.InRange(PlayerPrefs.GetInt("AdTurn"), 1, 2);
+        PlayerPrefs.SetInt("AdTurn", 10);
+        game.SendMessage("StartAds");
+        Assert.Equal(10, PlayerPrefs.GetInt("AdTurn"));
+    }
+
+    [Fact]
+    public void ChartboostComesBeforeAppLovin()
+    {
+        Environment.SetEnvironmentVariable("NO_FILL", "");
+        GameObject game = Launch();
+        game.SendMessage("CacheApplovinInterstitial");
+        Environment.SetEnvironmentVariable("NO_FILL", "Chartboost");
+        for (int show = 0; show < 2; show++)
+        {
+            PlayerPrefs.SetInt("AdTurn", 3);
+            game.SendMessage("ShowInterstitial");
+        }
+        Assert.Equal(new[] { "Chartboost interstitial shown", "AppLovin interstitial shown" }, Shown());
+        Assert.InRange(PlayerPrefs.GetInt("AdTurn"), 1, 2);
+        Assert.True(AppLovin.HasPreloadedInterstitial());
+    }
+
+    [Fact]
+    public void RewardVideoPlaysOnceUntilReset()
+    {
+        GameObject game = Launch();
+        foreach (string message in new[] { "PlayRewardVideo", "CacheRewardVideo", "PlayRewardVideo", "PlayRewardVideo" })
+        {
+            game.SendMessage(message);
+        }
+        Assert.Single(Shown());
+        game.SendMessage("ResetReward");
+        game.SendMessage("PlayRewardVideo");
+        Assert.Equal(2, Shown().Length);
+    }
+
+    [Fact]
+    public void InputComesFromKeyboardOrOnScreenControls()
+    {
+        GameObject game = new GameObject("Player");
+        game.AddComponent<CharacterInputController>();
+        Input.axes["Horizontal"] = 1;
+        game.SendMessage("Update");
+        Input.axes["Horizontal"] = 0;
+        game.SendMessage("Update");
+        Assert.Equal(0, CharacterInputController.inputX);
+        Assert.Equal(1, CharacterInputController.lastInputX);
+        PlayerPrefs.SetString("Mobile", "True");
+        CrossPlatformInputManager.SetAxis("Vertical", -1);
+        game.SendMessage("Update");
+        Assert.Equal(-1, CharacterInputController.lastInputY);
+    }
+}
