@@ -24,6 +24,7 @@ public class AdsController : MonoBehaviour
         if(LaunchAdTurn() >= 4)
         {
             ShowApplovinInterstitial();
+            ResetLaunchAdTurn();
         }
     }
 

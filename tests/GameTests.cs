@@ -55,6 +55,19 @@ public class GameTests
     }
 
     [Fact]
+    public void LaunchAdComesOnFourthLaunchThenEverySecond()
+    {
+        Environment.SetEnvironmentVariable("NO_FILL", "");
+        for (int launch = 1; launch <= 6; launch++)
+        {
+            Launch();
+            Assert.Equal(launch / 4 + launch / 6, Shown().Length);
+        }
+        Assert.Equal(2, PlayerPrefs.GetInt("LaunchAdTurn"));
+        Assert.InRange(PlayerPrefs.GetInt("AdTurn"), 1, 2);
+    }
+
+    [Fact]
     public void ChartboostComesBeforeAppLovin()
     {
         Environment.SetEnvironmentVariable("NO_FILL", "");
