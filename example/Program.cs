@@ -1,4 +1,4 @@
-// Plays the engine's part: one GameObject with both scripts, Start, then a frame for each line typed.
+// Plays the engine's part: Start, then a frame for each line typed.
 using System;
 using UnityEngine;
 using UnitySampleAssets.CrossPlatformInput;
@@ -18,15 +18,14 @@ public class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Split(' ');
-            float axis;
             if (words.Length == 1)
             {
                 game.SendMessage(words[0]);
             }
-            else if (float.TryParse(words[1], out axis))
+            else if (float.TryParse(words[1], out float axis))
             {
                 Input.axes[words[0]] = axis;
-                CrossPlatformInputManager.SetAxis(words[0], axis);
+                CrossPlatformInputManager.axes[words[0]] = axis;
             }
             else
             {

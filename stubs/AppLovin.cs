@@ -39,7 +39,6 @@ public static class AppLovin
         return preloaded;
     }
 
-    // Shown, then hidden by the player.
     public static void ShowInterstitial()
     {
         if (preloaded || Fills())

@@ -5,12 +5,7 @@ namespace UnitySampleAssets.CrossPlatformInput
 {
     public static class CrossPlatformInputManager
     {
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-
-        public static void SetAxis(string name, float value)
-        {
-            axes[name] = value;
-        }
+        public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         public static float GetAxis(string name)
         {

@@ -36,7 +36,6 @@ namespace GoogleMobileAds.Api
             return loaded;
         }
 
-        // Shown, then closed by the player.
         public void Show()
         {
             if (loaded)

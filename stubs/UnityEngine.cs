@@ -91,7 +91,7 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            Console.WriteLine(message);
+            Console.Error.WriteLine(message);
         }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using ChartboostSDK;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -13,7 +12,7 @@ public class GameTests
 
     public GameTests()
     {
-        // The SDKs are static: use up what an earlier test left loaded.
+        // Use up the ads that an earlier test left loaded.
         Environment.SetEnvironmentVariable("NO_FILL", "Chartboost,AppLovin");
         Chartboost.showInterstitial(CBLocation.Default);
         AppLovin.ShowInterstitial();
@@ -32,9 +31,9 @@ public class GameTests
         return game;
     }
 
-    string[] Shown()
+    string[] Printed()
     {
-        return output.ToString().Split('\n').Where(line => line.EndsWith("shown")).ToArray();
+        return output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
     }
 
     [Fact]
@@ -45,9 +44,8 @@ public class GameTests
         {
             game.SendMessage("StartAds");
             game.SendMessage("ShowInterstitial");
-            Assert.Equal(turn / 3, Shown().Length);
+            Assert.Equal(turn == 3 ? "AdMob interstitial shown\n" : "", output.ToString());
         }
-        Assert.Equal("AdMob interstitial shown", Shown()[0]);
         Assert.InRange(PlayerPrefs.GetInt("AdTurn"), 1, 2);
         PlayerPrefs.SetInt("AdTurn", 10);
         game.SendMessage("StartAds");
@@ -61,7 +59,7 @@ public class GameTests
         for (int launch = 1; launch <= 6; launch++)
         {
             Launch();
-            Assert.Equal(launch / 4 + launch / 6, Shown().Length);
+            Assert.Equal(launch / 4 + launch / 6, Printed().Length);
         }
         Assert.Equal(2, PlayerPrefs.GetInt("LaunchAdTurn"));
         Assert.InRange(PlayerPrefs.GetInt("AdTurn"), 1, 2);
@@ -79,7 +77,7 @@ public class GameTests
             PlayerPrefs.SetInt("AdTurn", 3);
             game.SendMessage("ShowInterstitial");
         }
-        Assert.Equal(new[] { "Chartboost interstitial shown", "AppLovin interstitial shown" }, Shown());
+        Assert.Equal(new[] { "Chartboost interstitial shown", "AppLovin interstitial shown" }, Printed());
         Assert.InRange(PlayerPrefs.GetInt("AdTurn"), 1, 2);
         Assert.True(AppLovin.HasPreloadedInterstitial());
     }
@@ -92,10 +90,10 @@ public class GameTests
         {
             game.SendMessage(message);
         }
-        Assert.Single(Shown());
+        Assert.Single(Printed());
         game.SendMessage("ResetReward");
         game.SendMessage("PlayRewardVideo");
-        Assert.Equal(2, Shown().Length);
+        Assert.Equal(2, Printed().Length);
     }
 
     [Fact]
@@ -110,7 +108,7 @@ public class GameTests
         Assert.Equal(0, CharacterInputController.inputX);
         Assert.Equal(1, CharacterInputController.lastInputX);
         PlayerPrefs.SetString("Mobile", "True");
-        CrossPlatformInputManager.SetAxis("Vertical", -1);
+        CrossPlatformInputManager.axes["Vertical"] = -1;
         game.SendMessage("Update");
         Assert.Equal(-1, CharacterInputController.lastInputY);
     }
