@@ -12,6 +12,7 @@ public class Program
         game.AddComponent<CharacterInputController>();
         ads.admobInterstitialID = args.Length > 0 ? args[0] : "";
         ads.UnityAdsID = args.Length > 1 ? args[1] : "";
+        ads.admobBannerID = args.Length > 2 ? args[2] : "";
         game.SendMessage("Start");
 
         string line;

@@ -7,9 +7,11 @@ using UnityEngine.SceneManagement;
 public class AdsController : MonoBehaviour
 {
     public string admobInterstitialID;
+    public string admobBannerID;
     public string UnityAdsID;
 
     private InterstitialAd interstitial;
+    private BannerView banner;
 
     // Use this for initialization
     private void Start()
@@ -173,14 +175,24 @@ public class AdsController : MonoBehaviour
     #region Banner
     public void RequestBanner()
     {
+        banner = new BannerView(admobBannerID, AdSize.Banner, AdPosition.Bottom);
+        banner.LoadAd(new AdRequest.Builder().Build());
     }
 
     public void BannerShow()
     {
+        if (banner != null)
+        {
+            banner.Show();
+        }
     }
 
     public void BannerHide()
     {
+        if (banner != null)
+        {
+            banner.Hide();
+        }
     }
     #endregion
 

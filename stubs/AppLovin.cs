@@ -1,7 +1,5 @@
-// Stand-in for the AppLovin SDK: an interstitial loads at once unless NO_FILL names AppLovin;
-// its events reach onAppLovinEventReceived of the listener object.
+// Stand-in for the AppLovin SDK: its events reach the listener object.
 using System;
-using System.Linq;
 using UnityEngine;
 
 public static class AppLovin
@@ -11,7 +9,7 @@ public static class AppLovin
 
     static bool Fills()
     {
-        return !(Environment.GetEnvironmentVariable("NO_FILL") ?? "").Split(',').Contains("AppLovin");
+        return !("," + Environment.GetEnvironmentVariable("NO_FILL") + ",").Contains(",AppLovin,");
     }
 
     static void Send(string ev)

@@ -1,6 +1,5 @@
-// Stand-in for the Chartboost SDK: an interstitial caches at once unless NO_FILL names Chartboost.
+// Stand-in for the Chartboost SDK.
 using System;
-using System.Linq;
 
 namespace ChartboostSDK
 {
@@ -16,7 +15,7 @@ namespace ChartboostSDK
 
         public static void cacheInterstitial(CBLocation location)
         {
-            if (!(Environment.GetEnvironmentVariable("NO_FILL") ?? "").Split(',').Contains("Chartboost"))
+            if (!("," + Environment.GetEnvironmentVariable("NO_FILL") + ",").Contains(",Chartboost,"))
             {
                 cached = true;
             }

@@ -1,4 +1,4 @@
-// Stand-in for the sample assets' CrossPlatformInputManager: the virtual axes that on-screen controls set.
+// Stand-in for the sample assets' CrossPlatformInputManager: the axes of the on-screen controls.
 using System.Collections.Generic;
 
 namespace UnitySampleAssets.CrossPlatformInput

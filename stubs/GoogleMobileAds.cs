@@ -1,6 +1,5 @@
-// Stand-in for the Google Mobile Ads SDK: an ad loads at once unless its id is empty or NO_FILL names AdMob.
+// Stand-in for the Google Mobile Ads SDK (AdMob).
 using System;
-using System.Linq;
 
 namespace GoogleMobileAds.Api
 {
@@ -15,20 +14,38 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class InterstitialAd
+    public class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize();
+    }
+
+    public enum AdPosition
+    {
+        Bottom
+    }
+
+    public class Ad
     {
         readonly string adUnitId;
-        bool loaded;
-        public event EventHandler AdClosed;
+        protected bool loaded;
 
-        public InterstitialAd(string adUnitId)
+        protected Ad(string adUnitId)
         {
             this.adUnitId = adUnitId;
         }
 
         public void LoadAd(AdRequest request)
         {
-            loaded = !string.IsNullOrEmpty(adUnitId) && !(Environment.GetEnvironmentVariable("NO_FILL") ?? "").Split(',').Contains("AdMob");
+            loaded = !string.IsNullOrEmpty(adUnitId) && !("," + Environment.GetEnvironmentVariable("NO_FILL") + ",").Contains(",AdMob,");
+        }
+    }
+
+    public class InterstitialAd : Ad
+    {
+        public event EventHandler AdClosed;
+
+        public InterstitialAd(string adUnitId) : base(adUnitId)
+        {
         }
 
         public bool IsLoaded()
@@ -43,6 +60,29 @@ namespace GoogleMobileAds.Api
                 loaded = false;
                 Console.WriteLine("AdMob interstitial shown");
                 AdClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    public class BannerView : Ad
+    {
+        public BannerView(string adUnitId, AdSize size, AdPosition position) : base(adUnitId)
+        {
+        }
+
+        public void Show()
+        {
+            if (loaded)
+            {
+                Console.WriteLine("AdMob banner shown");
+            }
+        }
+
+        public void Hide()
+        {
+            if (loaded)
+            {
+                Console.WriteLine("AdMob banner hidden");
             }
         }
     }

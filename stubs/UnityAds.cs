@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads: initializes for any game id but an empty one; a video plays to its end at once.
+// Stand-in for Unity Ads: a video plays to its end at once.
 using System;
 
 namespace UnityEngine.Advertisements

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the members that the scripts, the example and the tests call.
+// Stand-in for the Unity engine: only the members that this project calls.
 using System;
 using System.Collections.Generic;
 using System.IO;

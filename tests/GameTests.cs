@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using ChartboostSDK;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
@@ -16,7 +15,6 @@ public class GameTests
         Environment.SetEnvironmentVariable("NO_FILL", "Chartboost,AppLovin");
         Chartboost.showInterstitial(CBLocation.Default);
         AppLovin.ShowInterstitial();
-        Advertisement.isInitialized = false;
         File.Delete("PlayerPrefs.txt");
         Console.SetOut(output);
     }
@@ -27,8 +25,17 @@ public class GameTests
         AdsController ads = game.AddComponent<AdsController>();
         ads.admobInterstitialID = "ca-app-pub-test/1";
         ads.UnityAdsID = "1234567";
+        ads.admobBannerID = "ca-app-pub-test/2";
         game.SendMessage("Start");
         return game;
+    }
+
+    static void Send(GameObject game, params string[] messages)
+    {
+        foreach (string message in messages)
+        {
+            game.SendMessage(message);
+        }
     }
 
     string[] Printed()
@@ -42,8 +49,7 @@ public class GameTests
         GameObject game = Launch();
         for (int turn = 1; turn <= 3; turn++)
         {
-            game.SendMessage("StartAds");
-            game.SendMessage("ShowInterstitial");
+            Send(game, "StartAds", "ShowInterstitial");
             Assert.Equal(turn == 3 ? "AdMob interstitial shown\n" : "", output.ToString());
         }
         Assert.InRange(PlayerPrefs.GetInt("AdTurn"), 1, 2);
@@ -86,14 +92,18 @@ public class GameTests
     public void RewardVideoPlaysOnceUntilReset()
     {
         GameObject game = Launch();
-        foreach (string message in new[] { "PlayRewardVideo", "CacheRewardVideo", "PlayRewardVideo", "PlayRewardVideo" })
-        {
-            game.SendMessage(message);
-        }
+        Send(game, "PlayRewardVideo", "CacheRewardVideo", "PlayRewardVideo", "PlayRewardVideo");
         Assert.Single(Printed());
-        game.SendMessage("ResetReward");
-        game.SendMessage("PlayRewardVideo");
+        Send(game, "ResetReward", "PlayRewardVideo");
         Assert.Equal(2, Printed().Length);
+    }
+
+    [Fact]
+    public void BannerShowsOnceRequested()
+    {
+        GameObject game = Launch();
+        Send(game, "BannerShow", "RequestBanner", "BannerShow", "BannerHide");
+        Assert.Equal(new[] { "AdMob banner shown", "AdMob banner hidden" }, Printed());
     }
 
     [Fact]
