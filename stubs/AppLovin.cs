@@ -7,11 +7,6 @@ public static class AppLovin
     static string listener;
     static bool preloaded;
 
-    static bool Fills()
-    {
-        return !("," + Environment.GetEnvironmentVariable("NO_FILL") + ",").Contains(",AppLovin,");
-    }
-
     static void Send(string ev)
     {
         GameObject.Find(listener).SendMessage("onAppLovinEventReceived", ev);
@@ -28,7 +23,7 @@ public static class AppLovin
 
     public static void PreloadInterstitial()
     {
-        preloaded = Fills();
+        preloaded = !NoFill.Names("AppLovin");
         Send(preloaded ? "LOADEDINTER" : "LOADINTERFAILED");
     }
 
@@ -39,7 +34,7 @@ public static class AppLovin
 
     public static void ShowInterstitial()
     {
-        if (preloaded || Fills())
+        if (preloaded || !NoFill.Names("AppLovin"))
         {
             preloaded = false;
             Console.WriteLine("AppLovin interstitial shown");

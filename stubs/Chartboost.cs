@@ -15,7 +15,7 @@ namespace ChartboostSDK
 
         public static void cacheInterstitial(CBLocation location)
         {
-            if (!("," + Environment.GetEnvironmentVariable("NO_FILL") + ",").Contains(",Chartboost,"))
+            if (!NoFill.Names("Chartboost"))
             {
                 cached = true;
             }

@@ -36,7 +36,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = !string.IsNullOrEmpty(adUnitId) && !("," + Environment.GetEnvironmentVariable("NO_FILL") + ",").Contains(",AdMob,");
+            loaded = !string.IsNullOrEmpty(adUnitId) && !NoFill.Names("AdMob");
         }
     }
 
