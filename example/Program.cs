@@ -10,8 +10,8 @@ public class Program
         GameObject game = new GameObject("AdsController");
         AdsController ads = game.AddComponent<AdsController>();
         game.AddComponent<CharacterInputController>();
-        ads.admobInterstitialID = args.Length > 0 ? args[0] : "";
-        ads.UnityAdsID = args.Length > 1 ? args[1] : "";
+        ads.admobInterstitialID = args[0];
+        ads.UnityAdsID = args[1];
         ads.admobBannerID = args.Length > 2 ? args[2] : "";
         game.SendMessage("Start");
 

@@ -216,7 +216,10 @@ public class AdsController : MonoBehaviour
             {
                 resultCallback = result =>
                 {
-                    SetReward();
+                    if (result == ShowResult.Finished)
+                    {
+                        SetReward();
+                    }
                 }
             });
         }

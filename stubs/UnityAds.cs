@@ -5,7 +5,8 @@ namespace UnityEngine.Advertisements
 {
     public enum ShowResult
     {
-        Finished
+        Finished,
+        Failed
     }
 
     public class ShowOptions
@@ -25,8 +26,9 @@ namespace UnityEngine.Advertisements
 
         public static void Show(string placementId, ShowOptions options)
         {
-            Console.WriteLine("Unity Ads video " + placementId + " shown");
-            options.resultCallback(ShowResult.Finished);
+            bool failed = NoFill.Names("UnityAds");
+            Console.WriteLine("Unity Ads video " + placementId + (failed ? " failed" : " shown"));
+            options.resultCallback(failed ? ShowResult.Failed : ShowResult.Finished);
         }
     }
 }

@@ -11,7 +11,7 @@ public class GameTests
 
     public GameTests()
     {
-        // Use up the ads that an earlier test left loaded.
+        // Use up ads an earlier test left loaded.
         Environment.SetEnvironmentVariable("NO_FILL", "Chartboost,AppLovin");
         Chartboost.showInterstitial(CBLocation.Default);
         AppLovin.ShowInterstitial();
@@ -23,9 +23,9 @@ public class GameTests
     {
         GameObject game = new GameObject("AdsController");
         AdsController ads = game.AddComponent<AdsController>();
-        ads.admobInterstitialID = "ca-app-pub-test/1";
-        ads.UnityAdsID = "1234567";
-        ads.admobBannerID = "ca-app-pub-test/2";
+        ads.admobInterstitialID = "interstitial";
+        ads.UnityAdsID = "game";
+        ads.admobBannerID = "banner";
         game.SendMessage("Start");
         return game;
     }
@@ -92,10 +92,13 @@ public class GameTests
     public void RewardVideoPlaysOnceUntilReset()
     {
         GameObject game = Launch();
-        Send(game, "PlayRewardVideo", "CacheRewardVideo", "PlayRewardVideo", "PlayRewardVideo");
-        Assert.Single(Printed());
-        Send(game, "ResetReward", "PlayRewardVideo");
+        Environment.SetEnvironmentVariable("NO_FILL", "UnityAds");
+        Send(game, "PlayRewardVideo", "CacheRewardVideo", "PlayRewardVideo");
+        Environment.SetEnvironmentVariable("NO_FILL", "");
+        Send(game, "PlayRewardVideo", "PlayRewardVideo");
         Assert.Equal(2, Printed().Length);
+        Send(game, "ResetReward", "PlayRewardVideo");
+        Assert.Equal(3, Printed().Length);
     }
 
     [Fact]
