@@ -257,11 +257,6 @@ public class AdsController : MonoBehaviour
     public void IncrementAdTurn()
     {
         int adTurn = PlayerPrefs.GetInt("AdTurn");
-        if (adTurn == 0)
-        {
-            adTurn = 0;
-        }
-
         if (adTurn < 10)
         {
             adTurn++;
@@ -288,11 +283,6 @@ public class AdsController : MonoBehaviour
     public void IncrementLaunchAdTurn()
     {
         int adTurn = PlayerPrefs.GetInt("LaunchAdTurn");
-        if (adTurn == 0)
-        {
-            adTurn = 0;
-        }
-
         if (adTurn < 10)
         {
             adTurn++;
